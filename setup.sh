@@ -2,8 +2,8 @@
 # Installs from Debian's packages and starts what PuntoVenta and its tests need: Mono, Xvfb on
 # display :99, PostgreSQL with the databases puntoventa and puntoventa_test (user puntoventa,
 # password puntoventa) holding src/schema.sql, and CUPS with the PDF printer "Tickets", the
-# stand-in for the ticket printer, writing into /var/spool/cups-pdf/tickets. Run as root; run
-# twice, it changes nothing the second time.
+# stand-in for the ticket printer, writing one PDF a job into /var/spool/cups-pdf/tickets.
+# Run as root; run twice, it changes nothing the second time.
 set -e
 cd "$(dirname "$0")"
 
@@ -25,9 +25,9 @@ for database in puntoventa puntoventa_test; do
     fi
 done
 
-sed -i 's|^Out .*|Out /var/spool/cups-pdf/tickets|' /etc/cups/cups-pdf.conf
+sed -i -e 's|^Out .*|Out /var/spool/cups-pdf/tickets|' -e 's|^#\?Label .*|Label 1|' /etc/cups/cups-pdf.conf
 pgrep -x cupsd > /dev/null || cupsd
-until lpstat -r > /dev/null 2>&1; do sleep 1; done
+until lpstat -r | grep -q "is running"; do sleep 1; done
 lpstat -p Tickets > /dev/null 2>&1 || lpadmin -p Tickets -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_noopt.ppd
 
 if ! pgrep -x Xvfb > /dev/null; then

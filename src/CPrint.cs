@@ -88,7 +88,7 @@ namespace PuntoVenta
                     // Only an exact hundred (x00) reads "cien"; 101 to 199 use "ciento".
                     case 1: return (threeDigits[1] != '0' || threeDigits[2] != '0')? "ciento": "cien";
                     case 2: return "doscientos";
-                    case 3: return "trecientos";
+                    case 3: return "trescientos";
                     case 4: return "cuatrocientos";
                     case 5: return "quinientos";
                     case 6: return "seiscientos";
@@ -160,7 +160,9 @@ namespace PuntoVenta
                 // units block below sees only them.
                 t = t.Substring(t.Length - 3, 3);
                 digitsToText();
-                totalLetter += " mil";
+
+                // Adds " mil" only when the thousands group is not zero, as after 1,000,000.
+                if (int.Parse(threeDigits) > 0) totalLetter += " mil";
             }
 
             if (t.Length > 0)

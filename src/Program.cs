@@ -7,7 +7,7 @@ namespace PuntoVenta
     {
         /// <summary>
         /// Punto de entrada principal para la aplicación. With "--admin" the user is an
-        /// administrator; otherwise a plain user.
+        /// administrator; otherwise a plain user. "--ticket N" prints sale N's ticket and exits.
         /// </summary>
         [STAThread]
         static void Main(string[] args)
@@ -15,6 +15,14 @@ namespace PuntoVenta
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             CSession.SetIsAdmin(Array.IndexOf(args, "--admin") >= 0);
+
+            var ticket = Array.IndexOf(args, "--ticket");
+            if (ticket >= 0)
+            {
+                CPrint.PrintTicket(int.Parse(args[ticket + 1]));
+                return;
+            }
+
             Application.Run(new FFamilies());
         }
     }
