@@ -31,6 +31,7 @@ until lpstat -r | grep -q "is running"; do sleep 1; done
 lpstat -p Tickets > /dev/null 2>&1 || lpadmin -p Tickets -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_noopt.ppd
 
 if ! pgrep -x Xvfb > /dev/null; then
+    rm -f /tmp/.X99-lock /tmp/.X11-unix/X99
     nohup Xvfb :99 -screen 0 1024x768x24 > /dev/null 2>&1 &
 fi
 until [ -e /tmp/.X11-unix/X99 ]; do sleep 1; done

@@ -30,7 +30,7 @@ namespace PuntoVenta.Tests
             CDatabase.ExecuteQuery("SELECT nameFamily FROM families ORDER BY id", null).Select(row => (string) row[0]).ToList();
 
         public static T Field<T>(object form, string name) =>
-            (T) form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
+            (T) form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
         /// <summary>
         /// Runs action and hands each modal form that it opens to answer, from a WinForms timer's
