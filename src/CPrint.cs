@@ -216,7 +216,9 @@ namespace PuntoVenta
                     {
                         using (FileStream fs = new FileStream(cnf.PathLogo, FileMode.Open, FileAccess.Read))
                         {
-                            img = Image.FromStream(fs);
+                            // Copied, because an image read from a stream needs that stream open for its
+                            // whole life.
+                            using (Image logo = Image.FromStream(fs)) img = new Bitmap(logo);
 
                             fs.Close();
                         }
@@ -332,6 +334,7 @@ namespace PuntoVenta
                         {
                             // The business name is drawn one size (two points) larger. The base
                             // font is restored afterwards, so the lines below use the normal size.
+                            font.Dispose();
                             font = new Font(FONT_FAMILY, FONT_SIZE + 2, FONT_STYLE);
 
                             lineHeight = textHeight();
@@ -343,6 +346,7 @@ namespace PuntoVenta
 
                             y += lineHeight;
 
+                            font.Dispose();
                             font = new Font(FONT_FAMILY, FONT_SIZE, FONT_STYLE);
 
                             lineHeight = textHeight();
@@ -503,6 +507,7 @@ namespace PuntoVenta
 
                         // TOTAL uses the larger font. The lineHeight measured here stays in use
                         // through the lines that follow.
+                        font.Dispose();
                         font = new Font(FONT_FAMILY, FONT_SIZE + 2, FONT_STYLE);
 
                         lineHeight = textHeight();
@@ -520,6 +525,7 @@ namespace PuntoVenta
 
                         // The spelled-out total uses a font one point smaller, but it advances by
                         // the larger line height set above.
+                        font.Dispose();
                         font = new Font(FONT_FAMILY, FONT_SIZE - 1, FONT_STYLE);
 
                         txt = GetTotalLetter(sale.Total);
@@ -527,6 +533,7 @@ namespace PuntoVenta
                         y += lineHeight;
                         drawString();
 
+                        font.Dispose();
                         font = new Font(FONT_FAMILY, FONT_SIZE, FONT_STYLE);
 
                         // "Formas de pago"
@@ -568,6 +575,8 @@ namespace PuntoVenta
 
                     // Printing is synchronous here. The PrintPage handler runs during this call.
                     pd.Print();
+                    font.Dispose();
+                    pd.Dispose();
                 }
                 else CMessages.ShowError("La impresora configurada no se encuentra");
             }
