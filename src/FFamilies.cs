@@ -23,10 +23,10 @@ namespace PuntoVenta
 
         private void FFamilies_Load(object sender, EventArgs e)
         {
-            LoadFamiles();
+            LoadFamilies();
         }
 
-        private void LoadFamiles()
+        private void LoadFamilies()
         {
             familiesList.Clear();
 
@@ -85,7 +85,7 @@ namespace PuntoVenta
                     // The returned id is remembered so the reload below re-selects that row,
                     // including a newly inserted family.
                     _idEditing = f.family.Id;
-                    LoadFamiles();
+                    LoadFamilies();
                 }
             }
         }
@@ -105,7 +105,7 @@ namespace PuntoVenta
                     var instruction = "DELETE FROM families WHERE id = @id";
                     var parameters = new Dictionary<string, object>() {{"@id", id}};
                     CDatabase.ExecuteNonQuery(instruction, parameters);
-                    LoadFamiles();
+                    LoadFamilies();
                 }
             }
             else
@@ -136,7 +136,7 @@ namespace PuntoVenta
         private void InitializeComponent()
         {
             this.grdFamilies = new System.Windows.Forms.DataGridView();
-            this.Column2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colNameFamily = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
             this.lblCount = new System.Windows.Forms.ToolStripStatusLabel();
             this.menList = new System.Windows.Forms.Panel();
@@ -154,7 +154,7 @@ namespace PuntoVenta
             this.grdFamilies.BackgroundColor = System.Drawing.SystemColors.Control;
             this.grdFamilies.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.grdFamilies.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.grdFamilies.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {this.Column2});
+            this.grdFamilies.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {this.colNameFamily});
             this.grdFamilies.Dock = System.Windows.Forms.DockStyle.Fill;
             this.grdFamilies.Location = new System.Drawing.Point(0, 50);
             this.grdFamilies.MultiSelect = false;
@@ -165,13 +165,13 @@ namespace PuntoVenta
             this.grdFamilies.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.grdFamilies.Size = new System.Drawing.Size(196, 290);
             this.grdFamilies.TabIndex = 13;
-            // Column2
-            this.Column2.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
-            this.Column2.HeaderText = "Familia";
-            this.Column2.Name = "Column2";
-            this.Column2.ReadOnly = true;
-            this.Column2.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.Column2.Width = 45;
+            // colNameFamily
+            this.colNameFamily.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
+            this.colNameFamily.HeaderText = "Familia";
+            this.colNameFamily.Name = "colNameFamily";
+            this.colNameFamily.ReadOnly = true;
+            this.colNameFamily.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.colNameFamily.Width = 45;
             // statusStrip1
             this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {this.lblCount});
             this.statusStrip1.Location = new System.Drawing.Point(0, 340);
@@ -264,7 +264,7 @@ namespace PuntoVenta
         #endregion
 
         private System.Windows.Forms.DataGridView grdFamilies;
-        private System.Windows.Forms.DataGridViewTextBoxColumn Column2;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colNameFamily;
         private System.Windows.Forms.StatusStrip statusStrip1;
         private System.Windows.Forms.ToolStripStatusLabel lblCount;
         private System.Windows.Forms.Panel menList;
