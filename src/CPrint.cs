@@ -22,7 +22,7 @@ namespace PuntoVenta
             // format.
             string t = Math.Truncate(total).ToString();
             // Shared with the local helpers below: the digit value that each helper spells.
-            byte unit;
+            byte digit;
             // Always exactly three characters (left-padded with '0'), because the helpers index
             // positions 0 to 2.
             string threeDigits;
@@ -30,7 +30,7 @@ namespace PuntoVenta
 
             string getUnit()
             {
-                switch (unit)
+                switch (digit)
                 {
                     case 1: return "un";
                     case 2: return "dos";
@@ -47,7 +47,7 @@ namespace PuntoVenta
 
             string getUnitTen()
             {
-                switch (unit)
+                switch (digit)
                 {
                     case 1: return "once";
                     case 2: return "doce";
@@ -64,7 +64,7 @@ namespace PuntoVenta
 
             string getTen()
             {
-                switch (unit)
+                switch (digit)
                 {
                     case 1: return "diez";
                     // "veinti" joins directly with the unit word that follows (veinticinco), so
@@ -83,7 +83,7 @@ namespace PuntoVenta
 
             string getHundred()
             {
-                switch (unit)
+                switch (digit)
                 {
                     // Only an exact hundred (x00) reads "cien"; 101 to 199 use "ciento".
                     case 1: return (threeDigits[1] != '0' || threeDigits[2] != '0')? "ciento": "cien";
@@ -106,9 +106,9 @@ namespace PuntoVenta
                 for (byte i = 0; i < 3; i++)
                 {
                     // Every character must be a decimal digit, or byte.Parse throws.
-                    unit = byte.Parse(threeDigits[i].ToString());
+                    digit = byte.Parse(threeDigits[i].ToString());
 
-                    if (unit > 0)
+                    if (digit > 0)
                     {
                         switch (i)
                         {
@@ -280,14 +280,14 @@ namespace PuntoVenta
 
                         // Page bounds are in hundredths of an inch, so 100 / 25.4 converts
                         // millimetres to page units. For example, 7 gives about 27.6.
-                        var toCm = 3.937007874015748;
+                        var mmToPageUnits = 3.937007874015748;
 
-                        PRINT_PAGE_MARGIN_L = 7 * toCm;
+                        PRINT_PAGE_MARGIN_L = 7 * mmToPageUnits;
                         PRINT_PAGE_MARGIN_R = e.PageBounds.Width - PRINT_PAGE_MARGIN_L;
                         double center = e.PageBounds.Width / 2;
                         // The configured left adjustment is in millimetres and shifts every
                         // drawString and the logo horizontally.
-                        xAdjustL = adjustLeftTicket * toCm;
+                        xAdjustL = adjustLeftTicket * mmToPageUnits;
 
                         lineHeight = textHeight();
 
