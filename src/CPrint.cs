@@ -197,8 +197,6 @@ namespace PuntoVenta
                 {
                     PrintDocument pd = new PrintDocument();
 
-                    var nameBusiness = cnf.NameBusiness;
-                    var adjustLeftTicket = cnf.AdjustLeftTicket;
                     var FONT_FAMILY = cnf.FontFamilyPrinter;
                     var FONT_SIZE = cnf.FontSizePrinter;
                     // The style name is parsed case-insensitively. A name that is not a FontStyle
@@ -287,7 +285,7 @@ namespace PuntoVenta
                         double center = e.PageBounds.Width / 2;
                         // The configured left adjustment is in millimetres and shifts every
                         // drawString and the logo horizontally.
-                        xAdjustL = adjustLeftTicket * mmToPageUnits;
+                        xAdjustL = cnf.AdjustLeftTicket * mmToPageUnits;
 
                         lineHeight = textHeight();
 
@@ -314,7 +312,7 @@ namespace PuntoVenta
                         x = center;
                         drawString();
 
-                        x = (e.PageBounds.Width - PRINT_PAGE_MARGIN_L) - textWidth(txt);
+                        x = PRINT_PAGE_MARGIN_R - textWidth(txt);
                         drawString();
 
                         // The logo fills 80% of the space between the margins, and its height
@@ -330,7 +328,7 @@ namespace PuntoVenta
                         y += imgHeight;
 
                         // "Nombre del negocio"
-                        if (nameBusiness.Length > 0)
+                        if (cnf.NameBusiness.Length > 0)
                         {
                             // The business name is drawn one size (two points) larger. The base
                             // font is restored afterwards, so the lines below use the normal size.
@@ -338,7 +336,7 @@ namespace PuntoVenta
                             font = new Font(FONT_FAMILY, FONT_SIZE + 2, FONT_STYLE);
 
                             lineHeight = textHeight();
-                            txt = nameBusiness;
+                            txt = cnf.NameBusiness;
 
                             x = center - (textWidth(txt) / 2);
                             y += lineHeight;
@@ -411,7 +409,7 @@ namespace PuntoVenta
 
                         //Fecha
                         txt = sale.Created.ToString().Trim();
-                        x = (e.PageBounds.Width - PRINT_PAGE_MARGIN_L) - textWidth(txt);
+                        x = PRINT_PAGE_MARGIN_R - textWidth(txt);
                         drawString();
 
                         txt = "cant";
@@ -488,7 +486,7 @@ namespace PuntoVenta
                             drawString();
 
                             txt = item.Amount.ToString("###,###,##0.00");
-                            x = (e.PageBounds.Width - PRINT_PAGE_MARGIN_L) - textWidth(txt);
+                            x = PRINT_PAGE_MARGIN_R - textWidth(txt);
 
                             drawString();
                         });
@@ -563,7 +561,7 @@ namespace PuntoVenta
                         drawString();
 
                         txt = sale.Change.ToString("###,###,##0.00");
-                        x = (PRINT_PAGE_MARGIN_R) - textWidth(txt);
+                        x = PRINT_PAGE_MARGIN_R - textWidth(txt);
                         drawString();
 
                         txt = "Atendio: " + sale.NameUser;
