@@ -26,6 +26,7 @@ for database in puntoventa puntoventa_test; do
 done
 
 sed -i -e 's|^Out .*|Out /var/spool/cups-pdf/tickets|' -e 's|^#\?Label .*|Label 1|' /etc/cups/cups-pdf.conf
+mkdir -p /var/spool/cups-pdf/tickets
 pgrep -x cupsd > /dev/null || cupsd
 until lpstat -r | grep -q "is running"; do sleep 1; done
 lpstat -p Tickets > /dev/null 2>&1 || lpadmin -p Tickets -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_noopt.ppd
